@@ -94,8 +94,9 @@ namespace UnityEngine {
 			return null;
 		}
 
-		// calls the method of that name on every component; a parameterless one also takes a message that carries a value
+		// calls the method of that name on every component of an active object; a parameterless one also takes a message that carries a value
 		public void SendMessage(string method, object value = null) {
+			if(!activeInHierarchy) return;
 			foreach(Component c in components.ToArray()) c.Call(method, value);
 		}
 	}
