@@ -163,9 +163,9 @@ public static class Program {
 		GameManager game = GameManager._instance;
 		string screen = "time " + Text(Time.time) + "  " + game.gameState + "  Start " + GameObject.Find("Manager").GetComponent<Manager>().Start + "  score " + game.bluescore.text + ":" + game.redscore.text;
 		foreach(GameObject go in Engine.scene) {
+			if(!go.activeInHierarchy) continue;
 			Player p = go.GetComponent<Player>();
 			Hammer h = go.GetComponent<Hammer>();
-			if(!go.activeInHierarchy) continue;
 			if(p != null) screen += "\n" + go.name + At(go) + " hold " + p.hold + " jump " + p.jump + " die " + p.die;
 			if(h != null) screen += "\n" + go.name + At(go) + " " + h.color + " fly " + h.fly;
 		}
