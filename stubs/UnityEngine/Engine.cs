@@ -64,12 +64,17 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Live() {
-			return scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+			return scene.SelectMany(go => go.components).OfType<MonoBehaviour>().Where(Live).ToList();
+		}
+
+		// enabled, on an active object of the scene, and not destroyed
+		static bool Live(MonoBehaviour b) {
+			return b.enabled && b.gameObject.activeInHierarchy && b.gameObject.components.Contains(b) && scene.Contains(b.gameObject);
 		}
 
 		static void Send(string message) {
 			foreach(MonoBehaviour b in Live()) {
-				if(Live().Contains(b)) b.Call(message, null);
+				if(Live(b)) b.Call(message, null);
 			}
 		}
 
