@@ -94,13 +94,13 @@ public class EasySDK : MonoBehaviour {
 		SocialSdkController.InitSocial(umengAppKey, shareTitle , shareContent, shareUrl, shareUseQQ, shareUseWeixin, shareUseWeibo); 
 	}
 	
-	void OnApplicationPause() {            
+	void OnApplicationPause(bool pauseStatus) {            
+		isPause = pauseStatus;
 		if (isPause ){
 			UmengController.onPause();
 		} else {
 			UmengController.onResume(umengAppKey,UmengController.channel);
 		}
-		isPause = !isPause;
 	}
 	
 	void OnApplicationQuit() {
@@ -150,9 +150,10 @@ public class EasySDK : MonoBehaviour {
 
 	// 调用支付
 	public static void CallPurchases(string payCode){
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		jo.Call ("purchases", payCode);
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")){
+			jo.Call ("purchases", payCode);
+		}
 	}
 
 	#endregion

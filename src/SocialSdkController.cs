@@ -8,17 +8,19 @@ public class SocialSdkController {
 	                              string url, bool useQQ, bool useWeixin, bool useWeibo) {
 		object[] parameter = new object[7] {umengAppKey, title, content, url, 
 			useQQ, useWeixin, useWeibo};
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");; 
-		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"); 
-		jo.Call("initShare", parameter);
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")){
+			jo.Call("initShare", parameter);
+		}
 	}
 	
 	// 带标题分享
 	public static void OpenShare(string shareContent, string shareTitle) {
 		Debug.Log (shareTitle);
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");; 
-		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"); 
-		jo.Call("openShare", shareContent, shareTitle);
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")){
+			jo.Call("openShare", shareContent, shareTitle);
+		}
 	}
 
 	// 默认标题分享

@@ -122,7 +122,7 @@ public static class Program {
 		go.AddComponent<BoxCollider2D>();
 	}
 
-	// NAME MESSAGE | touch A B | leave A B | at NAME X Y | wait SECONDS | key KEY | gui LABEL
+	// NAME MESSAGE | touch A B | leave A B | at NAME X Y | wait SECONDS | key KEY | gui LABEL | pause | resume
 	public static void Run(string line) {
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		int frames = 1;
@@ -131,6 +131,7 @@ public static class Program {
 				case "wait": frames = (int)Math.Round(Number(w[1]) * 60); break;
 				case "key": Input.pressed = Enum.Parse<KeyCode>(w[1]); break;
 				case "gui": GUI.clicked = w[1]; break;
+				case "pause": case "resume": Engine.Send("OnApplicationPause", w[0] == "pause"); break;
 				case "at": Find(w[1]).transform.position = new Vector3(Number(w[2]), Number(w[3]), 0); break;
 				case "touch": Contact("OnTriggerEnter2D", Find(w[1]), Find(w[2])); break;
 				case "leave": Contact("OnTriggerExit2D", Find(w[1]), Find(w[2])); break;

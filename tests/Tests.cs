@@ -234,8 +234,8 @@ public class Tests {
 	}
 
 	[Fact]
-	public void AppPauseAndResumeAlternate() {
-		Type("EasySDK OnApplicationPause", "EasySDK OnApplicationPause");
+	public void AppPauseAndResumeReachUmeng() {
+		Type("pause", "resume");
 		Assert.Equal("com.umeng.analytics.game.UMGameAgent.onPause(currentActivity)", AndroidJavaObject.calls[^2]);
 		Assert.Equal("com.umeng.analytics.game.UMGameAgent.onResume(currentActivity, YOUR_UMENG_APP_KEY, xiaomi)", AndroidJavaObject.calls[^1]);
 	}

@@ -72,9 +72,9 @@ namespace UnityEngine {
 			return b.enabled && b.gameObject.activeInHierarchy && b.gameObject.components.Contains(b) && scene.Contains(b.gameObject);
 		}
 
-		static void Send(string message) {
+		public static void Send(string message, object value = null) {
 			foreach(MonoBehaviour b in Live()) {
-				if(Live(b)) b.Call(message, null);
+				if(Live(b)) b.Call(message, value);
 			}
 		}
 
