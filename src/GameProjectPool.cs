@@ -5,13 +5,13 @@ using UnityEngine;
 public class GameProjectPool : MonoBehaviour
 {
 	public GameObject dot;
-	public Queue<GameObject> _avaliableIndex;
+	public Queue<GameObject> _available;
 
 	void Awake()
 	{
-		if (_avaliableIndex == null) 
+		if (_available == null) 
 		{
-			_avaliableIndex = new Queue<GameObject>(3); 
+			_available = new Queue<GameObject>(3); 
 			ExpandPool(3);
 		}
 	}
@@ -21,7 +21,7 @@ public class GameProjectPool : MonoBehaviour
 		for (int i = 0; i < count; i++) {
 			GameObject instance = Instantiate(dot) as GameObject;
 			instance.transform.parent = this.transform;
-			_avaliableIndex.Enqueue(instance);
+			_available.Enqueue(instance);
 			instance.SetActive(false);
 		}
 	}
@@ -30,24 +30,24 @@ public class GameProjectPool : MonoBehaviour
 	{
 		GameObject instance = Instantiate(dot) as GameObject;
 		instance.transform.parent = this.transform;
-		_avaliableIndex.Enqueue(instance);
+		_available.Enqueue(instance);
 		instance.SetActive(false);
 	}
 
 	public void Recyle(GameObject recyleObj)
 	{
 		recyleObj.GetComponent<PolygonCollider2D>().enabled = true;
-		_avaliableIndex.Enqueue(recyleObj);
+		_available.Enqueue(recyleObj);
 		recyleObj.SetActive(false);
 	}
 	
 	public GameObject Gain()
 	{
-		if(this._avaliableIndex.Count <= 0) {
+		if(this._available.Count <= 0) {
 			ExpandPool();
 		}
-		this._avaliableIndex.Peek().SetActive(true);
-		return this._avaliableIndex.Dequeue();
+		this._available.Peek().SetActive(true);
+		return this._available.Dequeue();
 	}
 
 }

@@ -52,7 +52,7 @@ public class Tests {
 		Assert.True(Object.FindObjectOfType<Manager>().Start);
 		Assert.Equal(-Runner("Red").transform.position.x, Runner("Blue").transform.position.x, 3);
 		Assert.True(Runner("Blue").hold && Runner("Red").hold);
-		Assert.Equal(3, Object.FindObjectOfType<GameProjectPool>()._avaliableIndex.Count);
+		Assert.Equal(3, Object.FindObjectOfType<GameProjectPool>()._available.Count);
 	}
 
 	[Fact]
@@ -119,7 +119,7 @@ public class Tests {
 		Assert.False(Object.FindObjectOfType<Manager>().Start);
 		Assert.Equal("1", GameManager._instance.bluescore.text);
 		Assert.Null(Thrown());
-		Assert.Equal(3, Object.FindObjectOfType<GameProjectPool>()._avaliableIndex.Count);
+		Assert.Equal(3, Object.FindObjectOfType<GameProjectPool>()._available.Count);
 	}
 
 	[Fact]
@@ -158,7 +158,7 @@ public class Tests {
 		Assert.Equal(3.5f, Runner("Red").transform.position.x, 1);
 		Assert.True(Runner("Blue").hold && Runner("Red").hold && !Runner("Red").die);
 		Assert.True(Object.FindObjectOfType<Manager>().Start);
-		Assert.Equal(3, Object.FindObjectOfType<GameProjectPool>()._avaliableIndex.Count);
+		Assert.Equal(3, Object.FindObjectOfType<GameProjectPool>()._available.Count);
 	}
 
 	[Fact]
